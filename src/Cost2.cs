@@ -1,0 +1,20 @@
+using System;
+using ControlFreak2;
+using UnityEngine;
+
+[Serializable]
+public class Cost2 : MonoBehaviour
+{
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// Forced to 0 only when NAVES is 0; otherwise shown unchanged.
+		if (INICIO.NAVES == 0)
+			INICIO.Cost2 = 0;
+		((TextMesh)(this.GetComponent(typeof(TextMesh)))).text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, INICIO.Cost2);
+	}
+	
+}
