@@ -58,7 +58,7 @@ public class PuntoControlS : UnityEngine.MonoBehaviour {
             INICIO.DatCom4 = float.Parse(text[48]);
             INICIO.Cannons = int.Parse(text[49]);
             INICIO.MIS = int.Parse(text[50]);
-            INICIO.View = bool.Parse(text[51]);
+            INICIO.View = bool.Parse(text[52]);
             Carg = true;
             INICIO.Cargar = false;
             // Start sets FirstLoad, so the first load only restores values; later loads also start

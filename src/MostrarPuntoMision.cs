@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class MostrarPuntoMision : MonoBehaviour
+{
+	[NonSerialized]
+	public static int ID;
+}
