@@ -133,7 +133,7 @@ public static class Scenes
         GameObject atomo = Sphere(Prefab("Atomo2", "Atomo2"), 5f);
         GameObject tile = Sphere(Prefab("Tile", "Generado"), 0.5f);
         tile.transform.localScale = new Vector3(100f, 1f, 100f);
-        GameObject target = Sphere(Prefab("Atomo2", "Atomo2"), 5f);
+        GameObject target = Sphere(Prefab("Objetivo", "Atomo2"), 5f);
         target.transform.parent = tile.transform;
         target.transform.localPosition = new Vector3(0f, 100f, 0f);
         tile.AddComponent<Colision>().Objetivo = target;
