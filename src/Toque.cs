@@ -157,7 +157,7 @@ if(INICIO.Materiales<19){Btn1.SetActive(true);}else{ Btn1.SetActive(false);}}
             GetComponent<AudioSource>().Play();
             ViewOff.SetActive(false);
             ViewOn.SetActive(true);
-            INICIO.FOG=true;
+            INICIO.View=true;
             // Long view widens RADIO to 0.7 and pushes the fog out to 1200, with distance 1800;
             // short view uses 0.3, 500 and 800.
             RADIO.GetComponent<SphereCollider>().radius=0.7f;
@@ -169,7 +169,7 @@ if(INICIO.Materiales<19){Btn1.SetActive(true);}else{ Btn1.SetActive(false);}}
             GetComponent<AudioSource>().Play();
             ViewOff.SetActive(true);
             ViewOn.SetActive(false);
-            INICIO.FOG=false;
+            INICIO.View=false;
             RADIO.GetComponent<SphereCollider>().radius=0.3f;
             RenderSettings.fogEndDistance = 500;
             INICIO.Distancia = 800;

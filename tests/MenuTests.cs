@@ -234,10 +234,10 @@ public class MenuTests : GameTest
         Tap("Map");
         Assert.False(INICIO.MiniMap || Shown("MAP"));
         Tap("Voff");
-        Assert.Equal(new object[] { 1200f, 0.7f, 1800f, true }, new object[] { RenderSettings.fogEndDistance, Get<SphereCollider>("RADIO").radius, INICIO.Distancia, INICIO.FOG });
+        Assert.Equal(new object[] { 1200f, 0.7f, 1800f, true }, new object[] { RenderSettings.fogEndDistance, Get<SphereCollider>("RADIO").radius, INICIO.Distancia, INICIO.View });
         Assert.True(Shown("Von") && !Shown("Voff"));
         Tap("Von");
-        Assert.Equal(new object[] { 500f, 0.3f, 800f, false }, new object[] { RenderSettings.fogEndDistance, Get<SphereCollider>("RADIO").radius, INICIO.Distancia, INICIO.FOG });
+        Assert.Equal(new object[] { 500f, 0.3f, 800f, false }, new object[] { RenderSettings.fogEndDistance, Get<SphereCollider>("RADIO").radius, INICIO.Distancia, INICIO.View });
         Tap("HDOn");
         Assert.Equal(new object[] { false, 568, 319 }, new object[] { INICIO.HD, UnityEngine.Screen.width, UnityEngine.Screen.height });
         Tap("HDOff");
