@@ -1,8 +1,7 @@
 using System;
-using UnityEngine;
 
 [Serializable]
-public class MostrarPuntoMision : MonoBehaviour
+public class MostrarPuntoMision
 {
 	[NonSerialized]
 	public static int ID;

@@ -97,7 +97,7 @@ namespace UnityEngine
             }
             catch (Exception e)
             {
-                Console.Error.WriteLine(e);
+                Log(e, r.owner);
                 return false;
             }
             r.frame = frame;
@@ -153,8 +153,13 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                Console.Error.WriteLine(e.InnerException);
+                Log(e.InnerException, b);
             }
+        }
+
+        private static void Log(Exception e, MonoBehaviour b)
+        {
+            Console.Error.WriteLine(e.GetType().Name + " in " + b.GetType().Name + " (" + b.name + "): " + e.Message);
         }
 
         private static MonoBehaviour[] Behaviours() { return Object.FindObjectsOfType<MonoBehaviour>(); }

@@ -48,12 +48,10 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width = 1136, height = 639, sleepTimeout = -2;
-        public static bool fullScreen;
         public static void SetResolution(int width, int height, bool fullscreen)
         {
             Screen.width = width;
             Screen.height = height;
-            fullScreen = fullscreen;
         }
     }
 
