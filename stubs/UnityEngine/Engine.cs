@@ -54,10 +54,10 @@ namespace UnityEngine
             foreach (MonoBehaviour b in Behaviours())
                 if (!b.started && Live(b)) { b.started = true; Send(b, "Start", null); }
             foreach (MonoBehaviour b in Behaviours())
-                if (Live(b)) Send(b, "FixedUpdate", null);
+                if (b.started && Live(b)) Send(b, "FixedUpdate", null);
             Triggers();
             foreach (MonoBehaviour b in Behaviours())
-                if (Live(b)) Send(b, "Update", null);
+                if (b.started && Live(b)) Send(b, "Update", null);
             foreach (Routine r in routines.ToArray())
                 if (!r.owner.gameObject.activeInHierarchy || (r.frame < frame && clock >= r.wake && !Step(r)))
                     routines.Remove(r);
