@@ -141,9 +141,8 @@ public static class Scenes
         high.Hmin = 0.5f;
         high.H = 3f;
         tile.AddComponent<Rotate>();
-        Generar generar = Obj("Generar").AddComponent<Generar>();
-        generar.Objetivo = new[] { tile };
         tile.AddComponent<ExitColis>();
+        Obj("Generar").AddComponent<Generar>().Objetivo = new[] { tile };
         Obj("Torret", null, 200f, 150f, 1500f).AddComponent<generaBala>().Objetivo = enemyBullet;
         Obj("Generaaba", null, 0f, 100f, 900f).AddComponent<Generaaba>().Objetivo = atomo;
 
