@@ -19,6 +19,9 @@ public static class Scenes
 
     public static string[] Sticks = { "steer", "shot", "brake", "run", "missile" };
 
+    // The game's physics layers, as the project's settings would name them.
+    public const int Ship = 8, Sensors = 9, Shots = 10, EnemyShots = 11, Creatures = 12;
+
     public static void Build(string level)
     {
         if (level == "Menu")
@@ -89,8 +92,16 @@ public static class Scenes
 
     public static void Planet()
     {
+        // The player's shots meet neither the ship nor its sensors; enemy shots neither the sensors
+        // nor the creatures that fire them.
+        Physics.IgnoreLayerCollision(Shots, Ship);
+        Physics.IgnoreLayerCollision(Shots, Sensors);
+        Physics.IgnoreLayerCollision(EnemyShots, Sensors);
+        Physics.IgnoreLayerCollision(EnemyShots, Creatures);
         INICIO inicio = Obj("INICIO").AddComponent<INICIO>();
         inicio.gameObject.AddComponent<AudioSource>();
+        // The planet's own save point, so that Exit and CLOSE save here and not in the menu.
+        inicio.gameObject.AddComponent<PuntoControlS>();
         inicio.EnergiaBar = Obj("EnergiaBar");
         inicio.BrakeBar = Obj("BrakeBar");
         inicio.AcelerateBar = Obj("AcelerateBar");
@@ -106,19 +117,22 @@ public static class Scenes
         player.AddComponent<Colision>();
         player.AddComponent<CorreDog>();
         for (int i = 1; i <= 4; i++)
-            Sphere(Obj("CONTACTO (" + i + ")", player, i == 3 ? -6f : i == 4 ? 6f : 0f, i == 1 ? -6f : i == 2 ? 6f : 0f, 0f, "Player"), 2f).AddComponent<Colision>();
+            Sphere(Obj("CONTACTO (" + i + ")", player, i == 3 ? -6f : i == 4 ? 6f : 0f, i == 1 ? -6f : i == 2 ? 6f : 0f, 0f, "Player"), 2f, Ship).AddComponent<Colision>();
         // RADIO: the sphere that reveals the targets of the tiles it reaches (0.3 by 1000 is 300).
-        GameObject quitar = Sphere(Obj("Quitar", player, 0f, 0f, 0f, "Quitar"), 0.3f);
+        GameObject quitar = Sphere(Obj("Quitar", player, 0f, 0f, 0f, "Quitar"), 0.3f, Sensors);
         quitar.transform.localScale = new Vector3(1000f, 1000f, 1000f);
         quitar.GetComponent<SphereCollider>().enabled = false;
         quitar.AddComponent<Colision>();
-        Sphere(Obj("Fin", player, 0f, 0f, -400f, "ColisionExit"), 50f);
+        Sphere(Obj("Fin", player, 0f, 0f, -400f, "ColisionExit"), 50f, Sensors);
         Obj("REFERIDO", player);
         GameObject explo = Engine.Prefab("Explo");
         GameObject bullet = Bullet("Bala", explo);
         Missile = Bullet("Bala MIS", explo);
         control.Cannon1 = Cannon("Cannon1", player, -3f, bullet);
         control.Cannon2 = Cannon("Cannon2", player, 3f, bullet);
+        // The ship's own guns, which a new game has before any cannon is bought; Control leaves them on.
+        Cannon("Gun1", player, -10f, bullet);
+        Cannon("Gun2", player, 10f, bullet);
         control.Explo = explo;
         control.CAME = Obj("CAME");
 
@@ -128,7 +142,7 @@ public static class Scenes
         Buttons(cam, new[] { "Map", "CONFIG", "Exit", "Voff", "Von", "HDOn", "HDOff" });
         Controls(cam.GetComponent<Toque>(), quitar);
 
-        GameObject enemyBullet = Sphere(Prefab("BalaEne", "BalaEne"), 2f);
+        GameObject enemyBullet = Sphere(Prefab("BalaEne", "BalaEne"), 2f, EnemyShots);
         enemyBullet.AddComponent<BulletJS>();
         GameObject atomo = Sphere(Prefab("Atomo2", "Atomo2"), 5f);
         GameObject tile = Sphere(Prefab("Tile", "Generado"), 0.5f);
@@ -150,17 +164,20 @@ public static class Scenes
         string[] tags = { "Objetive", "Enemigo", "AntiNave", "Untagged" };
         for (int i = 0; i < 4; i++)
         {
-            MoverNaveEne creature = Sphere(Obj(creatures[i], null, i * 150f - 225f, 150f, 2000f + i * 500f, tags[i]), 10f).AddComponent<MoverNaveEne>();
+            MoverNaveEne creature = Sphere(Obj(creatures[i], null, i * 150f - 225f, 150f, 2000f + i * 500f, tags[i]), 10f, Creatures).AddComponent<MoverNaveEne>();
             creature.Bala = enemyBullet;
             creature.EXPLO = explo;
             creature.OptenOBJ = new[] { atomo };
             creature.Puntero = Obj("Puntero " + creatures[i], null, 0f, 500f, 0f);
         }
-        GameObject.Find("Pterodactyl").AddComponent<SumaMIsion>();
+        // The objective waits in the path of the ship's guns.
+        GameObject objective = GameObject.Find("Pterodactyl");
+        objective.AddComponent<SumaMIsion>();
+        objective.transform.position = new Vector3(0f, 100f, 2000f);
         Obj("Barrera", null, 0f, 100f, 3000f).AddComponent<DestruirConInter>();
         for (int i = 1; i <= 3; i++)
             Sphere(Obj("Atomo" + i, null, 0f, 100f, 200f * i, "Atomo" + i), 5f);
-        Sphere(Obj("Muro", null, 0f, 60f, 1200f, "NoPasa2"), 40f).AddComponent<Colision>();
+        Sphere(Obj("Muro", null, -300f, 60f, 1200f, "NoPasa2"), 40f).AddComponent<Colision>();
 
         Obj("Escudo").AddComponent<Escudo>();
         Obj("Flash").AddComponent<Animator>().gameObject.AddComponent<Flash>();
@@ -226,9 +243,10 @@ public static class Scenes
         return o;
     }
 
-    private static GameObject Sphere(GameObject o, float radius)
+    private static GameObject Sphere(GameObject o, float radius, int layer = 0)
     {
         o.AddComponent<SphereCollider>().radius = radius;
+        o.layer = layer;
         return o;
     }
 
@@ -247,7 +265,7 @@ public static class Scenes
         int i = 0;
         foreach (string name in names)
         {
-            Sphere(Obj(name, cam, i % 8 * 1.2f - 4.2f, 3f - i / 8 * 1.2f, 1f), 0.4f).layer = 5;
+            Sphere(Obj(name, cam, i % 8 * 1.2f - 4.2f, 3f - i / 8 * 1.2f, 1f), 0.4f, 5);
             i++;
         }
     }
@@ -271,9 +289,10 @@ public static class Scenes
 
     private static GameObject Bullet(string name, GameObject effect)
     {
-        GameObject bullet = Sphere(Prefab(name, "Bala"), 2f);
+        GameObject bullet = Sphere(Prefab(name, "Bala"), 2f, Shots);
         bullet.AddComponent<Colision>().Objetivo = effect;
         bullet.AddComponent<BulletJS>();
+        bullet.AddComponent<BulletFlight>();
         return bullet;
     }
 
@@ -282,7 +301,22 @@ public static class Scenes
         GameObject cannon = Obj(name, player, x, 0f, 5f);
         cannon.AddComponent<Animator>();
         cannon.AddComponent<CANNOS>();
+        cannon.AddComponent<ShotAnimation>();
         cannon.AddComponent<generaBala>().Objetivo = bullet;
         return cannon;
+    }
+
+    /// <summary>The shot animation, which is what fires in the engine: the firing point's spawner
+    /// runs only while its Animator's Estados is 1.</summary>
+    public class ShotAnimation : MonoBehaviour
+    {
+        void Update() { GetComponent<generaBala>().enabled = GetComponent<Animator>().GetInteger("Estados") == 1; }
+    }
+
+    /// <summary>The player's bullet's physics: it flies on along +z, faster than the ship at full
+    /// boost (2 × (240 + 1512 + 10) units a second).</summary>
+    public class BulletFlight : MonoBehaviour
+    {
+        void Update() { transform.position += Vector3.forward * 4000f * Time.deltaTime; }
     }
 }

@@ -58,6 +58,20 @@ public class FlightTests : GameTest
     }
 
     [Fact]
+    public void AHeldShotStickKillsTheObjectiveAndWinsTheMission()
+    {
+        Planet();
+        Wait(0.5f);
+        Assert.Equal(0, Count("Bala(Clone)"));
+        Scenes.Stick("shot").Press(new Vector2(0f, 1f));
+        Wait(2f);
+        Assert.Null(Find("Pterodactyl"));
+        Assert.Equal(157, INICIO.Gold);
+        Assert.True(INICIO.MisionComplete && Shown("MisionOK") && Find("Player") == null);
+        Assert.True(Count("Explo(Clone)") > 2);
+    }
+
+    [Fact]
     public void ForcedTurnsOverrideTheSticksAndBarsRegainToTheirCap()
     {
         GameObject player = Still();

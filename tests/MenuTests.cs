@@ -135,10 +135,12 @@ public class MenuTests : GameTest
         Assert.Equal(1, loads);
         Assert.Equal(1, Generador.OrdenObjetivos);
         Tap("Exit");
-        Assert.True(INICIO.Salvar);
+        Frame();
+        Assert.True(Saved);
+        INICIO.Gold = 0;
         Wait(1f);
         Assert.Equal("Menu", Engine.level);
-        Assert.True(Saved);
+        Assert.Equal(100, INICIO.Gold);
     }
 
     [Fact]

@@ -80,6 +80,15 @@ namespace UnityEngine
 
     public static class Physics
     {
+        // The layer pairs that don't meet, as the project's physics settings give them.
+        internal static HashSet<(int, int)> ignored = new HashSet<(int, int)>();
+
+        public static void IgnoreLayerCollision(int layer1, int layer2)
+        {
+            ignored.Add((layer1, layer2));
+            ignored.Add((layer2, layer1));
+        }
+
         // The nearest enabled sphere of an active object in front of the ray's origin.
         public static bool Raycast(Ray ray, out RaycastHit hit)
         {

@@ -107,7 +107,7 @@ namespace UnityEngine
 
         internal static List<SphereCollider> Colliders() { return Object.FindObjectsOfType<SphereCollider>().Where(c => c.enabled).ToList(); }
 
-        // Spheres that come to overlap get OnTriggerEnter, then OnTriggerStay each frame, and
+        // Spheres on layers that meet and that come to overlap get OnTriggerEnter, then OnTriggerStay each frame, and
         // OnTriggerExit when they part while both are still there.
         private static void Triggers()
         {
@@ -116,7 +116,7 @@ namespace UnityEngine
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count && all[j].at.z - all[j].c.size <= all[i].at.z + all[i].c.size; j++)
                 {
-                    if (all[i].c.gameObject == all[j].c.gameObject || Vector3.Distance(all[i].at, all[j].at) > all[i].c.size + all[j].c.size)
+                    if (all[i].c.gameObject == all[j].c.gameObject || Physics.ignored.Contains((all[i].c.gameObject.layer, all[j].c.gameObject.layer)) || Vector3.Distance(all[i].at, all[j].at) > all[i].c.size + all[j].c.size)
                         continue;
                     foreach (var pair in new[] { (all[i].c, all[j].c), (all[j].c, all[i].c) })
                     {
