@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -27,8 +28,8 @@ while (!Engine.quit && (line = Console.ReadLine()) != null)
         stick.Press(new Vector2(numbers[0], numbers[1]));
     else if (words[0] == "release" && stick != null)
         stick.Release();
-    else if (words[0] == "axis" && words.Length == 3 && !float.IsNaN(numbers[0]))
-        Input.SetAxis(words[1], numbers[0]);
+    else if (words[0] == "axis" && words.Length >= 3 && !float.IsNaN(numbers[^1]))
+        Input.SetAxis(string.Join(" ", words[1..^1]), numbers[^1]);
     else if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
         Scenes.Wait(seconds);
     else if (words[0] == "show")
@@ -52,7 +53,30 @@ static void Show()
     GameObject player = GameObject.Find("Player");
     if (player != null)
         Console.WriteLine("ship: position " + player.transform.position + ", rotation " + player.transform.rotation + ", forward " + player.transform.forward);
+    Transform[] shown = UnityEngine.Object.FindObjectsOfType<Transform>();
+    Line("copies", Counts(UnityEngine.Object.FindObjectsOfType<Transform>(true).Where(t => t.name.EndsWith("(Clone)"))));
+    Line("tiles and targets shown", Counts(shown.Where(t => t.name == "Tile(Clone)" || t.name == "Objetivo")));
+    Line("animators", UnityEngine.Object.FindObjectsOfType<Animator>().Select(a => a.name + " Estados=" + a.GetInteger("Estados")));
+    Line("bars, x scale", shown.Where(t => new[] { "ec", "EnergiaBar", "BrakeBar", "AcelerateBar" }.Contains(t.name)).Select(t => t.name + " " + Number(t.localScale.x)));
+    Line("music", UnityEngine.Object.FindObjectsOfType<musica>().Select(m => (m.GetComponent<AudioSource>().isPlaying ? "playing" : "not playing") + (Engine.Kept(m.gameObject) ? ", kept across loads" : "")));
+    Toque radio = UnityEngine.Object.FindObjectsOfType<Toque>().FirstOrDefault(t => t.RADIO != null);
+    Line("settings", new[] { "time scale " + Number(Time.timeScale), "fog end " + Number(RenderSettings.fogEndDistance), "resolution " + UnityEngine.Screen.width + "x" + UnityEngine.Screen.height }
+        .Concat(radio == null ? new string[0] : new[] { "RADIO radius " + Number(radio.RADIO.GetComponent<SphereCollider>().radius) }));
+    Line("effects", UnityEngine.Object.FindObjectsOfType<scrolltextura>().Select(s => "texture offset " + s.GetComponent<Renderer>().material.GetTextureOffset("_MainTex"))
+        .Concat(UnityEngine.Object.FindObjectsOfType<RotateSprite>().Select(r => "sprite flipY " + r.GetComponent<SpriteRenderer>().flipY))
+        .Concat(UnityEngine.Object.FindObjectsOfType<FlyThrough>().Select(f => "free camera position " + f.transform.position + ", rotation " + f.transform.rotation)));
     Console.WriteLine("creatures: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<MoverNaveEne>().Select(m => m.name)));
     string save = Path.Combine(Application.persistentDataPath, "cyvifen", "cyvifen.txt");
     Console.WriteLine("save file: " + save + (File.Exists(save) ? " (exists)" : " (none)"));
 }
+
+// A line of show, left out when it has nothing to show.
+static void Line(string name, IEnumerable<string> parts)
+{
+    if (parts.Any())
+        Console.WriteLine(name + ": " + string.Join(", ", parts));
+}
+
+static IEnumerable<string> Counts(IEnumerable<Transform> objects) { return objects.GroupBy(t => t.name).Select(g => g.Key + " " + g.Count()); }
+
+static string Number(float value) { return value.ToString("0.####", CultureInfo.InvariantCulture); }

@@ -168,7 +168,7 @@ namespace UnityEngine
 
         private static bool Live(Collider c) { return c.enabled && c.gameObject.activeInHierarchy; }
 
-        private static bool Kept(GameObject o) { return o.kept || (o.transform.parent != null && Kept(o.transform.parent.gameObject)); }
+        public static bool Kept(GameObject o) { return o.kept || (o.transform.parent != null && Kept(o.transform.parent.gameObject)); }
 
         private static void Remove(Object o)
         {

@@ -28,10 +28,10 @@ namespace UnityEngine
         // Takes effect at the end of the frame.
         public static void Destroy(Object obj) { Engine.destroying.Add(obj); }
 
-        // The components of that type on active objects of the scene.
-        public static T[] FindObjectsOfType<T>() where T : Component
+        // The components of that type on the objects of the scene, active ones unless asked.
+        public static T[] FindObjectsOfType<T>(bool includeInactive = false) where T : Component
         {
-            return Engine.objects.Where(o => o.inScene && o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToArray();
+            return Engine.objects.Where(o => o.inScene && (includeInactive || o.activeInHierarchy)).SelectMany(o => o.components.OfType<T>()).ToArray();
         }
 
         public static void DontDestroyOnLoad(Object obj) { ((GameObject)(obj is Component c ? c.gameObject : obj)).kept = true; }
