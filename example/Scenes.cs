@@ -20,7 +20,7 @@ public static class Scenes
     public static string[] Sticks = { "steer", "shot", "brake", "run", "missile" };
 
     // The game's physics layers, as the project's settings would name them.
-    public const int Ship = 8, Sensors = 9, Shots = 10, EnemyShots = 11, Creatures = 12;
+    public const int UI = 5, Ship = 8, Sensors = 9, Shots = 10, EnemyShots = 11, Creatures = 12;
 
     public static void Build(string level)
     {
@@ -92,8 +92,10 @@ public static class Scenes
 
     public static void Planet()
     {
-        // The player's shots meet neither the ship nor its sensors; enemy shots neither the sensors
-        // nor the creatures that fire them.
+        // The buttons meet nothing; the player's shots meet neither the ship nor its sensors; enemy
+        // shots neither the sensors nor the creatures that fire them.
+        for (int layer = 0; layer < 32; layer++)
+            Physics.IgnoreLayerCollision(UI, layer);
         Physics.IgnoreLayerCollision(Shots, Ship);
         Physics.IgnoreLayerCollision(Shots, Sensors);
         Physics.IgnoreLayerCollision(EnemyShots, Sensors);
@@ -265,7 +267,7 @@ public static class Scenes
         int i = 0;
         foreach (string name in names)
         {
-            Sphere(Obj(name, cam, i % 8 * 1.2f - 4.2f, 3f - i / 8 * 1.2f, 1f), 0.4f, 5);
+            Sphere(Obj(name, cam, i % 8 * 1.2f - 4.2f, 3f - i / 8 * 1.2f, 1f), 0.4f, UI);
             i++;
         }
     }

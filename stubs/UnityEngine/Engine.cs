@@ -107,11 +107,11 @@ namespace UnityEngine
 
         internal static List<SphereCollider> Colliders() { return Object.FindObjectsOfType<SphereCollider>().Where(c => c.enabled).ToList(); }
 
-        // Spheres on layers that meet and that come to overlap get OnTriggerEnter, then OnTriggerStay each frame, and
-        // OnTriggerExit when they part while both are still there.
+        // Spheres on layers that meet and that come to overlap get OnTriggerEnter, then
+        // OnTriggerStay each frame, and OnTriggerExit when they part while both are still there.
         private static void Triggers()
         {
-            var all = Colliders().Where(c => c.gameObject.layer != 5).Select(c => (c, at: c.transform.position)).OrderBy(p => p.at.z - p.c.size).ToList();
+            var all = Colliders().Select(c => (c, at: c.transform.position)).OrderBy(p => p.at.z - p.c.size).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count && all[j].at.z - all[j].c.size <= all[i].at.z + all[i].c.size; j++)

@@ -83,7 +83,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         public string tag = "Untagged";
-        // Objects on the UI layer (5) take no part in triggers; the ray cast still finds them.
+        // Layers set not to meet (Physics.IgnoreLayerCollision) give no triggers; the ray cast finds all.
         public int layer;
         public Transform transform;
         internal List<Component> components = new List<Component>();
