@@ -350,8 +350,9 @@ public virtual IEnumerator Carga(){
     INICIO.TunelTEMP=0;
    
    FadeOUT.SetActive(true);
-// The wait lets the fade-out play before loading starts.
-yield return new WaitForSeconds (0.5f);
+// The wait lets the fade-out play before loading starts; it counts real time, so open options,
+// which pause the game, don't hold it.
+yield return new WaitForSecondsRealtime (0.5f);
 
    INICIO.async =  Application.LoadLevelAsync (INICIO.Planetas[INICIO.Materiales]); 
    }
@@ -376,7 +377,7 @@ yield return new WaitForSeconds (0.5f);
     if(INICIO.Muerto==false){
      INICIO.Salvar=true;}
    FadeOUT.SetActive(true);
-    yield return new WaitForSeconds (0.5f);
+    yield return new WaitForSecondsRealtime (0.5f);
   INICIO.async =  Application.LoadLevelAsync("Menu"); 
    }
    

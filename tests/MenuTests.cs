@@ -126,6 +126,7 @@ public class MenuTests : GameTest
         MostrarPuntoMision.ID = 4;
         int loads = 0;
         Engine.LevelLoaded += level => loads++;
+        Tap("CONFIG");
         Tap("SELECT");
         Tap("SELECT");
         Assert.True(Shown("FadeOUT"));
@@ -140,6 +141,8 @@ public class MenuTests : GameTest
         INICIO.Gold = 0;
         Wait(1f);
         Assert.Equal("Menu", Engine.level);
+        Tap("CONFIG");
+        Wait(0.2f);
         Assert.Equal(100, INICIO.Gold);
     }
 

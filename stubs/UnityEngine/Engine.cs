@@ -17,7 +17,7 @@ namespace UnityEngine
         private static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         private static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         private static int frame;
-        private static double clock;
+        private static double clock, realClock;
 
         public static bool quit;
         public static string level;
@@ -30,6 +30,7 @@ namespace UnityEngine
             public IEnumerator body;
             public int frame;
             public double wake;
+            public bool real;
         }
 
         // An object outside the scene: it never runs, and Instantiate copies it.
@@ -41,7 +42,7 @@ namespace UnityEngine
         {
             objects.Clear(); destroying.Clear(); loads.Clear(); routines.Clear(); touching.Clear();
             Input.touches.Clear(); Input.axes.Clear();
-            frame = 0; clock = 0; quit = false; level = null; LevelLoaded = null;
+            frame = 0; clock = realClock = 0; quit = false; level = null; LevelLoaded = null;
             Time.time = Time.deltaTime = 0f; Time.timeScale = 1f;
         }
 
@@ -50,6 +51,7 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = dt * Time.timeScale;
             clock += Time.deltaTime;
+            realClock += dt;
             Time.time = (float)clock;
             foreach (MonoBehaviour b in Behaviours())
                 if (!b.started && Live(b)) { b.started = true; Send(b, "Start", null); }
@@ -59,7 +61,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in Behaviours())
                 if (b.started && Live(b)) Send(b, "Update", null);
             foreach (Routine r in routines.ToArray())
-                if (!r.owner.gameObject.activeInHierarchy || (r.frame < frame && clock >= r.wake && !Step(r)))
+                if (!r.owner.gameObject.activeInHierarchy || (r.frame < frame && (r.real ? realClock : clock) >= r.wake && !Step(r)))
                     routines.Remove(r);
             foreach (Object o in destroying.ToArray())
                 Remove(o);
@@ -86,8 +88,8 @@ namespace UnityEngine
                 routines.Add(r);
         }
 
-        // Runs to the next yield; WaitForSeconds resumes after that much scaled time, anything else
-        // on the next frame.
+        // Runs to the next yield; WaitForSeconds resumes after that much scaled time,
+        // WaitForSecondsRealtime after that much unscaled time, anything else on the next frame.
         private static bool Step(Routine r)
         {
             try
@@ -101,7 +103,8 @@ namespace UnityEngine
                 return false;
             }
             r.frame = frame;
-            r.wake = r.body.Current is WaitForSeconds w ? clock + w.seconds - 1e-4 : 0;
+            r.real = r.body.Current is WaitForSecondsRealtime;
+            r.wake = r.body.Current is WaitForSeconds w ? clock + w.seconds - 1e-4 : r.body.Current is WaitForSecondsRealtime v ? realClock + v.seconds - 1e-4 : 0;
             return true;
         }
 

@@ -87,6 +87,12 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
+    public class WaitForSecondsRealtime
+    {
+        internal float seconds;
+        public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
+    }
+
     [AttributeUsage(AttributeTargets.Class)]
     public class AddComponentMenu : Attribute
     {
