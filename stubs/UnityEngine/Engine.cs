@@ -30,7 +30,6 @@ namespace UnityEngine
             public IEnumerator body;
             public int frame;
             public double wake;
-            public bool real;
         }
 
         // An object outside the scene: it never runs, and Instantiate copies it.
@@ -61,7 +60,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in Behaviours())
                 if (b.started && Live(b)) Send(b, "Update", null);
             foreach (Routine r in routines.ToArray())
-                if (!r.owner.gameObject.activeInHierarchy || (r.frame < frame && (r.real ? realClock : clock) >= r.wake && !Step(r)))
+                if (!r.owner.gameObject.activeInHierarchy || (r.frame < frame && (r.body.Current is WaitForSecondsRealtime ? realClock : clock) >= r.wake && !Step(r)))
                     routines.Remove(r);
             foreach (Object o in destroying.ToArray())
                 Remove(o);
@@ -103,7 +102,6 @@ namespace UnityEngine
                 return false;
             }
             r.frame = frame;
-            r.real = r.body.Current is WaitForSecondsRealtime;
             r.wake = r.body.Current is WaitForSeconds w ? clock + w.seconds - 1e-4 : r.body.Current is WaitForSecondsRealtime v ? realClock + v.seconds - 1e-4 : 0;
             return true;
         }
