@@ -31,8 +31,7 @@ public virtual void Update(){
 }
 public virtual IEnumerator car(){
 
-bool m =true;
-if(s==false && s2==m){
+if(s==false && s2==true){
     // Set before the first wait so that coroutines started in later frames skip the body until the
     // cycle ends.
     s=true;

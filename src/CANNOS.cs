@@ -11,11 +11,11 @@ public class CANNOS : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update ()
-	{	bool segundo = true;
+	{
 		// ShotOff false sets Estados 0, true sets 1, every frame.
 		if(ShotOff == false)
 			GetComponent<Animator>().SetInteger("Estados",0);
-		if(ShotOff == segundo)
+		if(ShotOff == true)
 			GetComponent<Animator>().SetInteger("Estados",1);
 	}
 }

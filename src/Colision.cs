@@ -74,8 +74,7 @@ public class Colision : MonoBehaviour
     {
         // With Rot set, the nudge is applied every frame, one degree per unit of RotDIR, so ±4
         // gives 4 degrees a frame until Rota clears the flag.
-        bool obj = true;
-        if (Rot == obj)
+        if (Rot)
         {
             MIRA.transform.Rotate((float)RotDIR, (float)RotDIR2, 0f);
             StartCoroutine(Rota());

@@ -44,10 +44,9 @@ public class Control : MonoBehaviour
 
     public virtual void Update()
     {
-        bool obj = true;
         // Death or mission success replaces the ship with an explosion. Destroy removes it at
         // frame end, so this runs only once.
-        if (INICIO.Muerto == obj || INICIO.MisionComplete == obj)
+        if (INICIO.Muerto || INICIO.MisionComplete)
         {
             StartCoroutine(Explota());
         }

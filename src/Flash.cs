@@ -14,8 +14,7 @@ public class Flash : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool a = true;
-		if (INICIO.Cogen == a)
+		if (INICIO.Cogen)
 			StartCoroutine(star());
 	}
 

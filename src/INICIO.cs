@@ -274,8 +274,7 @@ public class INICIO : MonoBehaviour
 
     public virtual void Update()
     {
-        bool obj = true;
-        if (Coger == obj)
+        if (Coger)
         {
             Coger = false;
             ((AudioSource)GetComponent(typeof(AudioSource))).Play();

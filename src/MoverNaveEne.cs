@@ -51,8 +51,6 @@ public class MoverNaveEne : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool et = true;
-
 		if (MIRA != null)
 		{
 			// Within 150 units this starts render every frame. The s flag lets only one volley run
@@ -74,7 +72,7 @@ public class MoverNaveEne : MonoBehaviour
 				transform.Translate(0, 0, Vel * Time.deltaTime);
 			}
 
-			if (Vel > 0 && Shot == et)
+			if (Vel > 0 && Shot)
 			{
 				// The retreat speed scales as 2/VelExaut. For example, with VelExaut 2 it moves
 				// back 80 units/s and up 60 units/s, and with 1.5 (Raptor) it moves back about
@@ -84,7 +82,7 @@ public class MoverNaveEne : MonoBehaviour
 
 			// Shot clears only at 200 or more. Between 150 and 200 the creature keeps retreating
 			// instead of homing again.
-			if (Vector3.Distance(MIRA.transform.position, transform.position) >= 200f && Vel > 0 && Shot == et)
+			if (Vector3.Distance(MIRA.transform.position, transform.position) >= 200f && Vel > 0 && Shot)
 			{
 				Shot = false;
 			}

@@ -13,13 +13,12 @@ public class PuntoControlS : UnityEngine.MonoBehaviour {
         Ruta = System.IO.Path.Combine(UnityEngine.Application.persistentDataPath, "cyvifen/");
     }
     public virtual void Update() {
-        bool activo = true;
         // Flags are polled every frame; Save and Load clear their own flag so each request runs
         // once.
-        if (INICIO.Salvar == activo) {
+        if (INICIO.Salvar) {
             Save();
         }
-        if (INICIO.Cargar == activo) {
+        if (INICIO.Cargar) {
             this.Load();
         }
     }

@@ -21,17 +21,16 @@ public GameObject RADIO;
 private Quaternion rot = Quaternion.identity;
        private bool carga;
 public virtual void Start () {
-   bool j =true;
       // ViewOn is assumed set whenever ViewOff is.
       if(ViewOff!=null){ 
      if(INICIO.View ==false){ViewOff.SetActive (true);
    ViewOn.SetActive (false);} 
-    if(INICIO.View ==j){ViewOff.SetActive (false);
+    if(INICIO.View ==true){ViewOff.SetActive (false);
    ViewOn.SetActive (true);} 
    } 
     if(Opt!=null){ if(INICIO.Config ==false){ 
    Opt.SetActive (false);} 
-    if(INICIO.Config ==j){ 
+    if(INICIO.Config ==true){ 
    Opt.SetActive (true);} 
    }
    // The minimap starts hidden each time the scene loads.
@@ -43,9 +42,8 @@ public virtual void Start () {
 }
 
 public virtual void Update () {
- bool t =true;
 // When the player dies or the mission ends, the map and pointer are hidden and stay hidden.
-if(INICIO.Muerto ==t || INICIO.MisionComplete==t ){
+if(INICIO.Muerto ==true || INICIO.MisionComplete==true ){
  if(Puntero !=null){
        if( MAP!=null){
    INICIO.MiniMap = false; 
@@ -147,7 +145,7 @@ if(INICIO.Materiales<19){Btn1.SetActive(true);}else{ Btn1.SetActive(false);}}
                  INICIO.Store=true;
                  return;} 
              
-             if(hit.collider.gameObject.name == "STORE" && INICIO.Store==t){
+             if(hit.collider.gameObject.name == "STORE" && INICIO.Store==true){
             GetComponent<AudioSource>().Play(); 
                  INICIO.Store=false;
                  return;}   
@@ -197,7 +195,7 @@ if(INICIO.Materiales<19){Btn1.SetActive(true);}else{ Btn1.SetActive(false);}}
                  MAP.SetActive(true);
                  INICIO.MiniMap=true;
                  return;} 
-             if(hit.collider.gameObject.name == "Map" && INICIO.MiniMap==t){
+             if(hit.collider.gameObject.name == "Map" && INICIO.MiniMap==true){
             GetComponent<AudioSource>().Play(); 
                  MAP.SetActive(false);
                  INICIO.MiniMap=false;
@@ -214,7 +212,7 @@ if(INICIO.Materiales<19){Btn1.SetActive(true);}else{ Btn1.SetActive(false);}}
                  Opt.SetActive(true);
                  Time.timeScale = 0;
                  return;} 
-             if(hit.collider.gameObject.name == "CONFIG" && INICIO.Config==t){
+             if(hit.collider.gameObject.name == "CONFIG" && INICIO.Config==true){
             GetComponent<AudioSource>().Play();
                  INICIO.Config=false;
                  Opt.SetActive(false);
