@@ -66,7 +66,7 @@ public class Colision : MonoBehaviour
             // The sphere collider is enabled one tick later, so the object does not register
             // contacts while it is being spawned.
             yield return new WaitForSeconds(0.1f);
-            ((SphereCollider)GetComponent(typeof(SphereCollider))).enabled = true;
+            GetComponent<SphereCollider>().enabled = true;
         }
     }
 
@@ -76,7 +76,7 @@ public class Colision : MonoBehaviour
         // gives 4 degrees a frame until Rota clears the flag.
         if (Rot)
         {
-            MIRA.transform.Rotate((float)RotDIR, (float)RotDIR2, 0f);
+            MIRA.transform.Rotate(RotDIR, RotDIR2, 0f);
             StartCoroutine(Rota());
         }
     }
@@ -222,7 +222,7 @@ public class Colision : MonoBehaviour
         if (s)
             yield break;
         this.s = true;
-        yield return (object)new WaitForSeconds(0.1f);
+        yield return new WaitForSeconds(0.1f);
         Rot = false;
         this.s = false;
     }

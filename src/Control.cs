@@ -30,13 +30,13 @@ public class Control : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        if ((float)INICIO.Cannons >= 1f)
+        if (INICIO.Cannons >= 1)
         {
             Cannon1.SetActive(true);
         }
         else
             Cannon1.SetActive(false);
-        if ((float)INICIO.Cannons >= 2f)
+        if (INICIO.Cannons >= 2)
             Cannon2.SetActive(true);
         else
             Cannon2.SetActive(false);
@@ -158,15 +158,15 @@ public class Control : MonoBehaviour
             CAM.transform.Rotate(new Vector3(0f, 0f, s * Time.deltaTime));
             // Each bar regains 0.3 a second and is then capped at 100. Energy gets a cap only; it
             // refills only through pickups.
-            if ((double)INICIO.DamaBar > 100.0)
+            if (INICIO.DamaBar > 100f)
                 INICIO.DamaBar = 100f;
-            if ((double)INICIO.DamaBar < 100.0)
+            if (INICIO.DamaBar < 100f)
                 INICIO.DamaBar = INICIO.DamaBar + 0.3f * Time.deltaTime;
-            if ((double)INICIO.AceleraBar < 100.0)
+            if (INICIO.AceleraBar < 100f)
                 INICIO.AceleraBar = INICIO.AceleraBar + 0.3f * Time.deltaTime;
-            if ((double)INICIO.AceleraBar > 100.0)
+            if (INICIO.AceleraBar > 100f)
                 INICIO.AceleraBar = 100f;
-            if ((double)INICIO.Energia > 100.0)
+            if (INICIO.Energia > 100f)
                 INICIO.Energia = 100f;
         }
     }
@@ -176,7 +176,7 @@ public class Control : MonoBehaviour
         CAME.SetActive(false);
         Instantiate(Explo, this.gameObject.transform.position, rot);
         Destroy(this.gameObject);
-        yield return (object)new WaitForSeconds(0.1f);
+        yield return new WaitForSeconds(0.1f);
     }
 
     public virtual void Main()

@@ -17,7 +17,7 @@ public class CorreDog : UnityEngine.MonoBehaviour
     {
         // The int cast truncates. With 240 + 0 + 2.5 the result is 242.
         Vel = (int)(INICIO.speed + INICIO.Brake + INICIO.DatCom2 / 10f);
-        transform.Translate(0f, 0f, (float)Vel * Time.deltaTime * 2f);
+        transform.Translate(0f, 0f, Vel * Time.deltaTime * 2f);
     }
 
     public virtual void Main()

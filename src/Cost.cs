@@ -57,9 +57,9 @@ public class Cost : MonoBehaviour
 			INICIO.Cost = 6000;
 		// -1 means no price, so the label is cleared instead of showing -1.
 		if (INICIO.Cost == -1)
-			((TextMesh)(this.GetComponent(typeof(TextMesh)))).text = string.Empty;
+			GetComponent<TextMesh>().text = string.Empty;
 		else
-			((TextMesh)(this.GetComponent(typeof(TextMesh)))).text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, INICIO.Cost);
+			GetComponent<TextMesh>().text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, INICIO.Cost);
 	}
 	
 }

@@ -9,11 +9,11 @@ public class DestroyMaterial : MonoBehaviour
 	{
 		// Survives only when its name fits the material: Snow for 0, Particles for 4, Particles
 		// Fire for 5.
-		if (INICIO.Materiales == 0 && ((UnityEngine.Object)this.gameObject).name == "Snow")
+		if (INICIO.Materiales == 0 && this.gameObject.name == "Snow")
 			return;
-		if (INICIO.Materiales == 4 && ((UnityEngine.Object)this.gameObject).name == "Particles")
+		if (INICIO.Materiales == 4 && this.gameObject.name == "Particles")
 			return;
-		if (INICIO.Materiales == 5 && ((UnityEngine.Object)this.gameObject).name == "Particles Fire")
+		if (INICIO.Materiales == 5 && this.gameObject.name == "Particles Fire")
 			return;
 		Destroy(this.gameObject);
 	}

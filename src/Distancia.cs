@@ -19,9 +19,9 @@ public class Distancia : MonoBehaviour
 		// Estados is 1 within 950 units and 0 beyond; exactly 950 counts as near. Needs an
 		// Animator here.
 		if ((MIRA != null) && (Vector3.Distance(MIRA.transform.position, this.transform.position) <= 950f))
-			((Animator)(this.GetComponent(typeof(Animator)))).SetInteger("Estados", 1);
+			GetComponent<Animator>().SetInteger("Estados", 1);
 		if ((MIRA != null) && (Vector3.Distance(MIRA.transform.position, this.transform.position) > 950f))
-			((Animator)(this.GetComponent(typeof(Animator)))).SetInteger("Estados", 0);
+			GetComponent<Animator>().SetInteger("Estados", 0);
 	}
 	
 }

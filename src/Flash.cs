@@ -26,9 +26,9 @@ public class Flash : MonoBehaviour
 		{
 			f = true;
 			INICIO.Cogen = false;
-			((Animator)(this.GetComponent(typeof(Animator)))).SetInteger("Estados", 1);
+			GetComponent<Animator>().SetInteger("Estados", 1);
 			yield return new WaitForSeconds(0.1f);
-			((Animator)(this.GetComponent(typeof(Animator)))).SetInteger("Estados", 0);
+			GetComponent<Animator>().SetInteger("Estados", 0);
 			f = false;
 		}
 	}

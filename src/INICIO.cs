@@ -277,7 +277,7 @@ public class INICIO : MonoBehaviour
         if (Coger)
         {
             Coger = false;
-            ((AudioSource)GetComponent(typeof(AudioSource))).Play();
+            GetComponent<AudioSource>().Play();
         }
         // Bar scale is value/100 times the bar's full width. The boost bar's negative factor
         // mirrors it so it grows in the other direction.
@@ -320,7 +320,7 @@ public class INICIO : MonoBehaviour
         if (MisionComplete)
             yield break;
         BtnMap.SetActive(false);
-        yield return (object)new WaitForSeconds(0.3f);
+        yield return new WaitForSeconds(0.3f);
         MisionOK.SetActive(true);
         MisionComplete = true;
         INTER[Materiales + 1] = 1;

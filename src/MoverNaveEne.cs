@@ -119,7 +119,7 @@ public class MoverNaveEne : MonoBehaviour
 
 			if (Energia <= 0)
 			{
-				GameObject objeto1 = ((GameObject)Instantiate(EXPLO, gameObject.transform.position, rot));
+				GameObject objeto1 = (GameObject)Instantiate(EXPLO, gameObject.transform.position, rot);
 
 				if (gameObject.name == "Pterodactyl")
 				{
@@ -168,7 +168,7 @@ public class MoverNaveEne : MonoBehaviour
 				if (gameObject.tag == "Objetive" || gameObject.tag == "Enemigo")
 				{
 					// Only these tags drop an item, and OptenOBJ must hold at least one prefab.
-					GameObject objeto = ((GameObject)Instantiate(OptenOBJ[UnityEngine.Random.Range(0, OptenOBJ.Length)], gameObject.transform.position, rot));
+					GameObject objeto = (GameObject)Instantiate(OptenOBJ[UnityEngine.Random.Range(0, OptenOBJ.Length)], gameObject.transform.position, rot);
 
 					if (gameObject.name == "AntiNave")
 					{
@@ -220,7 +220,7 @@ public class MoverNaveEne : MonoBehaviour
 			{
 				VelExaut = 2;
 
-				GameObject objeto = ((GameObject)Instantiate(Bala, gameObject.transform.position, rot));
+				GameObject objeto = (GameObject)Instantiate(Bala, gameObject.transform.position, rot);
 
 				yield return new WaitForSeconds(0.4f);
 			}
@@ -229,11 +229,11 @@ public class MoverNaveEne : MonoBehaviour
 			{
 				VelExaut = 3;
 
-				GameObject objeto1 = ((GameObject)Instantiate(Bala, gameObject.transform.position, rot));
+				GameObject objeto1 = (GameObject)Instantiate(Bala, gameObject.transform.position, rot);
 
-				GameObject objeto2 = ((GameObject)Instantiate(Bala, gameObject.transform.position, rot));
+				GameObject objeto2 = (GameObject)Instantiate(Bala, gameObject.transform.position, rot);
 
-				GameObject objeto22 = ((GameObject)Instantiate(Bala, gameObject.transform.position, rot));
+				GameObject objeto22 = (GameObject)Instantiate(Bala, gameObject.transform.position, rot);
 
 				objeto1.transform.Translate(-11, 0, 0);
 
@@ -248,9 +248,9 @@ public class MoverNaveEne : MonoBehaviour
 			{
 				VelExaut = 1.5f;
 
-				GameObject objeto3 = ((GameObject)Instantiate(Bala, gameObject.transform.position, rot));
+				GameObject objeto3 = (GameObject)Instantiate(Bala, gameObject.transform.position, rot);
 
-				GameObject objeto33 = ((GameObject)Instantiate(Bala, gameObject.transform.position, rot));
+				GameObject objeto33 = (GameObject)Instantiate(Bala, gameObject.transform.position, rot);
 
 				objeto3.transform.Translate(-14, 0, 0);
 
@@ -263,7 +263,7 @@ public class MoverNaveEne : MonoBehaviour
 			{
 				VelExaut = 11;
 
-				GameObject objeto5 = ((GameObject)Instantiate(Bala, gameObject.transform.position, rot));
+				GameObject objeto5 = (GameObject)Instantiate(Bala, gameObject.transform.position, rot);
 
 				yield return new WaitForSeconds(0.3f);
 			}

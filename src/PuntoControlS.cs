@@ -46,7 +46,7 @@ public class PuntoControlS : UnityEngine.MonoBehaviour {
         } else {
             string[] text = System.IO.File.ReadAllLines(Ruta + "/cyvifen.txt");
             // Gold is parsed as float and truncated, so text like "12.7" loads as 12.
-            INICIO.Gold = (int) (float.Parse(text[0]));
+            INICIO.Gold = (int) float.Parse(text[0]);
             INICIO.Materiales = int.Parse(text[3]);
             for (int i = 0; i < 39; i++) {
                 INICIO.INTER[i] = int.Parse(text[i + 5]);

@@ -22,12 +22,12 @@ public class generaBala : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (((UnityEngine.Object)this.gameObject).name == "Torret")
+		if (this.gameObject.name == "Torret")
 		{
 			// Int Range excludes Timer, so a Torret fires with chance 1 in Timer per frame, 1/20
 			// by default; Timer must exceed 1.
 			Timex = UnityEngine.Random.Range(0, Timer);
-			if ((Timex != 1))
+			if (Timex != 1)
 				return;
 		}
 		StartCoroutine(render());

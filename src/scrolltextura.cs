@@ -9,7 +9,7 @@ public class scrolltextura : MonoBehaviour
     private Renderer rend;
 
     public scrolltextura() {
-        scrollSpeed = (1);
+        scrollSpeed = 1;
     }
 
     public virtual void Start() {
