@@ -68,10 +68,6 @@ public class Control : MonoBehaviour
                 if (stick.Pressed())
                 {
                     Vector2 vec = stick.GetVec();
-                    float tilt = stick.GetTilt();
-                    float angle = stick.GetAngle();
-                    TouchStick.StickDir digitalDir = stick.GetDigitalDir(true);
-                    Vector3 vec2 = stick.GetVec3d(false, 0f);
                     // Stick input is ignored while a wall forces a turn. Because of this outer
                     // check, the inner Rotar and Rotar2 tests can never zero vec.
                     if (INICIO.Rotar == 0f && INICIO.Rotar2 == 0f)
@@ -95,11 +91,6 @@ public class Control : MonoBehaviour
                 Brack = 1.5f;
                 if (stick3.Pressed() && INICIO.Rotar == 0f && INICIO.Rotar2 == 0f)
                 {
-                    Vector2 vec3 = stick3.GetVec();
-                    float tilt2 = stick3.GetTilt();
-                    float angle2 = stick3.GetAngle();
-                    TouchStick.StickDir digitalDir2 = stick3.GetDigitalDir(true);
-                    Vector3 vec4 = stick3.GetVec3d(false, 0f);
                     // Braking works only above 5 bar. With DatCom3 = 10 it uses about 9.33 a
                     // second, and with DatCom2 = 25 the offset is -7.5.
                     if (!(INICIO.AceleraBar <= 5f))
@@ -111,11 +102,6 @@ public class Control : MonoBehaviour
                 }
                 if (stick4.Pressed() && INICIO.Rotar == 0f && INICIO.Rotar2 == 0f)
                 {
-                    Vector2 vec5 = stick4.GetVec();
-                    float tilt3 = stick4.GetTilt();
-                    float angle3 = stick4.GetAngle();
-                    TouchStick.StickDir digitalDir3 = stick4.GetDigitalDir(true);
-                    Vector3 vec6 = stick4.GetVec3d(false, 0f);
                     if (!(INICIO.DamaBar <= 5f))
                     {
                         INICIO.DamaBar = INICIO.DamaBar - (10f - INICIO.DatCom3 / 15f) * Time.deltaTime;
@@ -127,20 +113,10 @@ public class Control : MonoBehaviour
                 }
                 if (stick2.Pressed() && INICIO.Rotar == 0f && INICIO.Rotar2 == 0f)
                 {
-                    Vector2 vec7 = stick2.GetVec();
-                    float tilt4 = stick2.GetTilt();
-                    float angle4 = stick2.GetAngle();
-                    TouchStick.StickDir digitalDir4 = stick2.GetDigitalDir(true);
-                    Vector3 vec8 = stick2.GetVec3d(false, 0f);
                     CANNOS.ShotOff = true;
                 }
                 if (stick5.Pressed())
                 {
-                    Vector2 vec9 = stick5.GetVec();
-                    float tilt5 = stick5.GetTilt();
-                    float angle5 = stick5.GetAngle();
-                    TouchStick.StickDir digitalDir5 = stick5.GetDigitalDir(true);
-                    Vector3 vec10 = stick5.GetVec3d(false, 0f);
                     if (INICIO.MIS > 0)
                         INICIO.SHOTmis = true;
                 }

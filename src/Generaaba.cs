@@ -12,7 +12,7 @@ public class Generaaba : MonoBehaviour
 	public virtual void Start()
 	{
 		// Spawns one Objetivo copy here with no rotation, once per Start.
-		GameObject a = (GameObject)Instantiate(Objetivo, this.gameObject.transform.position, rot);
+		Instantiate(Objetivo, this.gameObject.transform.position, rot);
 	}
 	
 }

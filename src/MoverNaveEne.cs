@@ -119,7 +119,7 @@ public class MoverNaveEne : MonoBehaviour
 
 			if (Energia <= 0)
 			{
-				GameObject objeto1 = (GameObject)Instantiate(EXPLO, gameObject.transform.position, rot);
+				Instantiate(EXPLO, gameObject.transform.position, rot);
 
 				if (gameObject.name == "Pterodactyl")
 				{
@@ -220,7 +220,7 @@ public class MoverNaveEne : MonoBehaviour
 			{
 				VelExaut = 2;
 
-				GameObject objeto = (GameObject)Instantiate(Bala, gameObject.transform.position, rot);
+				Instantiate(Bala, gameObject.transform.position, rot);
 
 				yield return new WaitForSeconds(0.4f);
 			}
@@ -263,7 +263,7 @@ public class MoverNaveEne : MonoBehaviour
 			{
 				VelExaut = 11;
 
-				GameObject objeto5 = (GameObject)Instantiate(Bala, gameObject.transform.position, rot);
+				Instantiate(Bala, gameObject.transform.position, rot);
 
 				yield return new WaitForSeconds(0.3f);
 			}

@@ -41,7 +41,7 @@ public class generaBala : MonoBehaviour
 		{
 			// s allows one shot per cycle: 1.2 s for Enemigo-tagged shooters, 0.1 s otherwise.
 			s = true;
-			GameObject objeto1 = (GameObject)Instantiate(Objetivo, this.gameObject.transform.position, rot);
+			Instantiate(Objetivo, this.gameObject.transform.position, rot);
 			isEnemy = this.gameObject.tag == "Enemigo";
 			if (isEnemy)
 				yield return new WaitForSeconds(1.1f);
