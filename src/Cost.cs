@@ -59,7 +59,7 @@ public class Cost : MonoBehaviour
 		if (INICIO.Cost == -1)
 			GetComponent<TextMesh>().text = string.Empty;
 		else
-			GetComponent<TextMesh>().text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, INICIO.Cost);
+			GetComponent<TextMesh>().text = string.Empty + INICIO.Cost;
 	}
 	
 }

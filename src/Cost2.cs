@@ -14,7 +14,7 @@ public class Cost2 : MonoBehaviour
 		// Forced to 0 only when NAVES is 0; otherwise shown unchanged.
 		if (INICIO.NAVES == 0)
 			INICIO.Cost2 = 0;
-		GetComponent<TextMesh>().text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, INICIO.Cost2);
+		GetComponent<TextMesh>().text = string.Empty + INICIO.Cost2;
 	}
 	
 }
