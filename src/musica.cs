@@ -6,7 +6,7 @@ public class musica : MonoBehaviour {
 	[System.NonSerialized]
 	public static bool dq;
 	IEnumerator Start () {
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Screen.SetResolution(1136,639,true);
 		yield return new WaitForSeconds(3);
 		// Static flag, so only the first instance ever plays and persists.
