@@ -97,11 +97,11 @@ public class MoverNaveEne : MonoBehaviour
 
 			Puntero.transform.position = punteroPos;
 
-			Vector3 tXXC = Puntero.transform.position;
+			Vector3 punteroPos2 = Puntero.transform.position;
 
-			tXXC.z = transform.position.z;
+			punteroPos2.z = transform.position.z;
 			
-			Puntero.transform.position = tXXC;
+			Puntero.transform.position = punteroPos2;
 		}
 	}
 
