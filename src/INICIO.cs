@@ -213,7 +213,7 @@ public class INICIO : MonoBehaviour
     public static int Cannons;
 
     [NonSerialized]
-    public static string[] a = new string[]
+    public static string[] Relleno = new string[]
     {
     "00000000000.001",
     "107348",

@@ -34,8 +34,8 @@ public class PuntoControlS : UnityEngine.MonoBehaviour {
         }
         datos += "\n" + INICIO.DatCom1 + "\n" + INICIO.DatCom2 + "\n" + INICIO.DatCom3 + "\n" + INICIO.DatCom4 + "\n" + INICIO.Cannons + "\n" + INICIO.MIS + "\n" + INICIO.HD + "\n" + INICIO.View;
         for (int i = 0; i < 250; i++) {
-            // Int Random.Range excludes the max, so filler comes from a[0] to a[37].
-            datos += "\n" + INICIO.a[UnityEngine.Random.Range(0, 38)];
+            // Int Random.Range excludes the max, so filler comes from Relleno[0] to Relleno[37].
+            datos += "\n" + INICIO.Relleno[UnityEngine.Random.Range(0, 38)];
         }
         System.IO.File.WriteAllText(Ruta + "/cyvifen.txt", datos);
         INICIO.Salvar = false;
